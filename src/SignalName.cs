@@ -6,8 +6,6 @@ using System.Windows.Forms;
 using System.Resources;
 using System.Reflection;
 using BradeVel;
-using BradeVel.Utility;
-using BradeVel.Library.Ifs;
 
 namespace BradeVel.Drivers.LORBEDEX_RKCS
 {
@@ -546,9 +544,9 @@ namespace BradeVel.Drivers.LORBEDEX_RKCS
 						break;
 				}
 
-				if(controls1.API.StringToDeviceItem(controls1.Model, strBit, ref numdata, controls1.BitFlag) == 0)
+				if(controls1.API.StringToDeviceItem(controls1.Model, strBit, out numdata, controls1.BitFlag) == 0)
 				{
-					if(controls1.API.DeviceItemToString(controls1.Model, numdata, ref strBit, controls1.BitFlag) == 0)
+					if(controls1.API.DeviceItemToString(controls1.Model, numdata, out strBit, controls1.BitFlag) == 0)
 					{
 						bFlgCpt = true;
 						
