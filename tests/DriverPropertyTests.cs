@@ -35,5 +35,13 @@ namespace BradeVel.Drivers.LORBEDEX_RKCS.Tests
 			}
 			Assert.Null(driver.NewGUI(1, "guiother"));
 		}
+
+		[Fact]
+		public void InQuiryPassesToTheHost()
+		{
+			var driver = Program.LoadDriver(Program.CreateStore());
+			Assert.Equal(0u, driver.InQuiry(1, "[sio],speed"));
+			Assert.NotEqual(0u, driver.InQuiry(1, "[sio],unknown"));
+		}
 	}
 }
