@@ -128,10 +128,9 @@ namespace BradeVel.Drivers.LORBEDEX_RKCS
 			bool	FlagTimeout = false;
 
 			udBox = (NumericUpDown)ControlGet("udTimeout");
-			// Text of four or more characters is rejected before parsing, so at most three digits
-			// reach UInt32.Parse.
-			if (udBox.Text.Length < 4){
-				Val = UInt32.Parse(udBox.Text);
+			// Text of four or more characters, or text that UInt32.TryParse does not take (empty,
+			// negative or non-numeric), is rejected and brings back the last accepted value.
+			if (udBox.Text.Length < 4 && UInt32.TryParse(udBox.Text, out Val)){
 				if ( bSave ){
 					if (Val < 1 || Val > 127)
 						FlagTimeout = true;
@@ -153,8 +152,7 @@ namespace BradeVel.Drivers.LORBEDEX_RKCS
 
             //  ÀÄ²
             udBox = (NumericUpDown)ControlGet("udRetry"); 
-			if (udBox.Text.Length < 4){
-				Val = UInt32.Parse(udBox.Text);
+			if (udBox.Text.Length < 4 && UInt32.TryParse(udBox.Text, out Val)){
 				if ( bSave ){
 					if (Val < 0 || Val > 255){
 						udBox.Text = decRetryOldVal.ToString() ;
@@ -171,8 +169,7 @@ namespace BradeVel.Drivers.LORBEDEX_RKCS
             //  ØÃŞ³°ÄÞÀÝîÅ°nTxwaitj
 
 			udBox = (NumericUpDown)ControlGet("udTxWait");
-			if (udBox.Text.Length < 4){
-				Val = UInt32.Parse(udBox.Text);
+			if (udBox.Text.Length < 4 && UInt32.TryParse(udBox.Text, out Val)){
 				if ( bSave ){
 					if (Val < 0 || Val > 255){
 						udBox.Text = decTxWaitOldVal.ToString();

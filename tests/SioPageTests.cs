@@ -42,7 +42,7 @@ namespace BradeVel.Drivers.LORBEDEX_RKCS.Tests
 		[Fact]
 		public void PortEntriesOutOfRangeFallBackToTheLastAccepted()
 		{
-			SettingsStore store = Program.CreateStore("[sio],timeout=10", "[sio],retry=5");
+			SettingsStore store = Program.CreateStore("[sio],timeout=10", "[sio],retry=5", "[sio],txwait=7");
 			var page = Host.Open<PortSIOControl>(store, "guiportsio");
 			Host.Get<NumericUpDown>(page, "udTimeout").Text = "200";
 			Host.Get<NumericUpDown>(page, "udRetry").Text = "1000";
@@ -50,6 +50,15 @@ namespace BradeVel.Drivers.LORBEDEX_RKCS.Tests
 			Assert.Equal("10", store["[sio],timeout"]);
 			Assert.Equal("5", store["[sio],retry"]);
 			Assert.Equal("10", page.ControlGet("udTimeout").Text);
+
+			// Text that is not a number falls back the same way.
+			page.ControlGet("udTimeout").Text = "";
+			page.ControlGet("udRetry").Text = "-1";
+			page.ControlGet("udTxWait").Text = "x";
+			Assert.Equal(0u, page.UpdateData(true));
+			Assert.Equal("10", store["[sio],timeout"]);
+			Assert.Equal("5", store["[sio],retry"]);
+			Assert.Equal("7", store["[sio],txwait"]);
 		}
 
 		[Fact]
