@@ -367,6 +367,9 @@ namespace BradeVel.Drivers.LORBEDEX_RKCS
 
 		private void lb_SelectedIndexChange(object sender, System.EventArgs e)
 		{            
+			// With nothing selected, as in an empty list after a failed load, the address stays.
+			if (lbSignalName.SelectedItem == null)
+				return;
 			string strTemp = lbSignalName.SelectedItem.ToString();          //リストボックスの選択文字列を取得
 			string str;
 

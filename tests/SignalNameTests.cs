@@ -75,6 +75,20 @@ namespace BradeVel.Drivers.LORBEDEX_RKCS.Tests
 		}
 
 		[Fact]
+		public void SelectOnAListThatFailedToLoadClosesAndKeepsTheAddress()
+		{
+			DeviceControl page;
+			string empty = Path.GetTempFileName();
+			SignalName dialog = Open("guiworddevice", "0", "1 S1", empty, out page);
+			File.Delete(empty);
+			Assert.Equal(0, List(dialog).Items.Count);
+			dialog.Show();
+			((Button)dialog.Controls["btSelect"]).PerformClick();
+			Assert.True(dialog.IsDisposed);
+			Assert.Equal("S1", page.EditAddress.Text);
+		}
+
+		[Fact]
 		public void SearchFindsTheNextEntryIgnoringCaseAndWrapsRound()
 		{
 			DeviceControl page;
