@@ -661,6 +661,7 @@ namespace BradeVel.Drivers.LORBEDEX_RKCS
             // Dialogˆ—
             SignalName Signal = new SignalName(this);
             Signal.ShowDialog(this.FindForm());
+            Signal.Dispose();
         }
 	}
 }

@@ -277,12 +277,13 @@ namespace BradeVel.Drivers.LORBEDEX_RKCS
 			iFixedDistance = pt2.Y - pt.Y - lbSignalName.Height;        //固定距離
 
 			// Any exception while loading is swallowed, so the list keeps whatever was added
-			// before it.
+			// before it; the file is closed all the same.
+			StreamReader sr = null;
 			try
 			{
 				File.Exists(controls1.path);
 	
-				StreamReader sr = File.OpenText(controls1.path);        //保存用ファイルを開く
+				sr = File.OpenText(controls1.path);        //保存用ファイルを開く
 
 				string strTemp;
 				string strLine;
@@ -362,6 +363,8 @@ namespace BradeVel.Drivers.LORBEDEX_RKCS
 			}
 			catch
 			{
+				if (sr != null)
+					sr.Close();
 			}
 		}
 
